@@ -25,6 +25,7 @@ public class AndroidAdSdk : MonoBehaviour {
 	}
 	
 	public void sdkInit(string appkey) {
+		initSdk();
 		AndroidJavaClass unityPlayerActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject currentActivity =  unityPlayerActivity.GetStatic<AndroidJavaObject>("currentActivity");
 		currentActivity.Call("sdkInit", appkey);
