@@ -118,7 +118,7 @@ public class AndroidAdSdk : MonoBehaviour {
 			errorName = sArray [0];
 			reason = sArray [1];
 			reasonCode = sArray [2];
-			mAndroidVideoAdListener.onAdsFailure (errorName + ": errorName-->" + sArray [1] + " reason-->" + sArray [2]);
+			mAndroidVideoAdListener.onAdsFailure (errorName + ": errorName-->" + reason + " reason-->" + reasonCode);
 		}
 	}
 
